@@ -14,6 +14,22 @@ namespace SPF_Logger.Web.Tests
     /// </summary>
     internal sealed class AppData : IDisposable
     {
+        /// <summary>
+        /// The web part's folder, which holds its Web.config and App_Data scripts.
+        /// </summary>
+        private static readonly string WebPart = FindWebPart();
+
+        /// <summary>
+        /// Lays out this domain as ASP.NET's hosting does for the web part, so that System.Web reads
+        /// the web part's Web.config.
+        /// </summary>
+        static AppData()
+        {
+            AppDomain.CurrentDomain.SetData(".appPath", WebPart + Path.DirectorySeparatorChar);
+            AppDomain.CurrentDomain.SetData(".appVPath", "/");
+            AppDomain.CurrentDomain.SetData(".:!MonoAspNetHostedApp!:.", "yes");
+        }
+
         public AppData()
         {
             this.Directory = Path.Combine(Path.GetTempPath(), "SPFLoggerWeb.Tests-" + Guid.NewGuid().ToString("N"));
@@ -28,22 +44,26 @@ namespace SPF_Logger.Web.Tests
         /// </summary>
         public void Create(string databaseFile, string script)
         {
-            string app = AppDomain.CurrentDomain.BaseDirectory;
-            while (!System.IO.Directory.Exists(Path.Combine(app, "002_SPFLoggerWeb")))
-            {
-                app = Path.GetDirectoryName(app.TrimEnd(Path.DirectorySeparatorChar));
-            }
-
             using (DbConnection connection = DbProviderFactories.GetFactory("Mono.Data.Sqlite").CreateConnection())
             {
                 connection.ConnectionString = "Data Source=" + Path.Combine(this.Directory, databaseFile);
                 connection.Open();
                 using (DbCommand command = connection.CreateCommand())
                 {
-                    command.CommandText = File.ReadAllText(Path.Combine(app, "002_SPFLoggerWeb", "App_Data", script));
+                    command.CommandText = File.ReadAllText(Path.Combine(WebPart, "App_Data", script));
                     command.ExecuteNonQuery();
                 }
             }
+        }
+
+        private static string FindWebPart()
+        {
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            while (!System.IO.Directory.Exists(Path.Combine(folder, "002_SPFLoggerWeb")))
+            {
+                folder = Path.GetDirectoryName(folder.TrimEnd(Path.DirectorySeparatorChar));
+            }
+            return Path.Combine(folder, "002_SPFLoggerWeb");
         }
 
         public void Dispose()

@@ -41,6 +41,6 @@ CREATE TABLE ProfilePropertyValues (
     ApplicationName VARCHAR(255) NOT NULL,
     UserName VARCHAR(255) NOT NULL,
     PropertyName VARCHAR(255) NOT NULL,
-    PropertyValue BLOB,
+    PropertyValue, -- no declared type: a string value reads back as a string, a binary one as bytes
     PRIMARY KEY (ApplicationName, UserName, PropertyName)
 );

@@ -48,7 +48,7 @@ namespace SPF_Logger.Stubs.Profile
             var values = new SettingsPropertyValueCollection();
             foreach (SettingsProperty property in collection)
             {
-                var value = new SettingsPropertyValue(property);
+                var value = new SettingsPropertyValue(Serializable(property));
                 object serialized;
                 if (stored.TryGetValue(property.Name, out serialized) && !(serialized is DBNull))
                 {
@@ -90,6 +90,22 @@ namespace SPF_Logger.Stubs.Profile
                 }
                 transaction.Commit();
             }
+        }
+
+        /// <summary>
+        /// A property left to the provider is kept as a string when its type is a string or a
+        /// primitive, else as XML, as the SQL profile provider keeps it.
+        /// </summary>
+        private static SettingsProperty Serializable(SettingsProperty property)
+        {
+            if (property.SerializeAs != SettingsSerializeAs.ProviderSpecific)
+            {
+                return property;
+            }
+
+            var copy = new SettingsProperty(property);
+            copy.SerializeAs = property.PropertyType == typeof(string) || property.PropertyType.IsPrimitive ? SettingsSerializeAs.String : SettingsSerializeAs.Xml;
+            return copy;
         }
 
         private DbConnection Open()
