@@ -229,6 +229,7 @@ namespace SPF_Logger.Web.Tests
                 e.AddToRequestUsages(Request(Day.AddHours(3), "WFE1", "IE", "dom\\ann", "http://a", "/web/", "b.aspx"));
                 e.AddToRequestUsages(Request(Day.AddHours(4), "WFE1", "IE", "dom\\joanna", "http://a", "/", "a.aspx"));
                 e.AddToRequestUsages(Request(Day.AddHours(5), "WFE1", "IE", "dom\\bob", "http://a", "/", "a.aspx"));
+                e.AddToRequestUsages(Request(Day.AddHours(6), "WFE1", "IE", null, "http://a", "/", "a.aspx"));
             });
 
             Assert.Equal(

@@ -1,7 +1,7 @@
 // Stand-in for Entity Framework 4's object context (System.Data.Objects), which has no store
 // provider for any database that runs here. Only the members that the model and its domain
-// service call are here. A set reads its table from the store when a query over it is first
-// built; the query then runs as LINQ to Objects.
+// service call are here. A query over a set reads its table from the store when it runs, and then
+// runs as LINQ to Objects.
 using System.Collections;
 using System.Collections.Generic;
 using System.Configuration;
@@ -183,10 +183,10 @@ namespace System.Data.Objects
     }
 
     /// <summary>
-    /// The rows of one entity set. They are read from the store when a query over the set is first
-    /// built or the set is first enumerated, and the query then runs as LINQ to Objects.
+    /// The rows of one entity set. A query over the set reads them from the store when it runs,
+    /// and then runs as LINQ to Objects.
     /// </summary>
-    public class ObjectSet<TEntity> : IQueryable<TEntity> where TEntity : class
+    public class ObjectSet<TEntity> : IQueryable<TEntity>, IObjectSetRows where TEntity : class
     {
         private readonly ObjectContext _context;
         private IQueryable<TEntity> _rows;
@@ -194,6 +194,8 @@ namespace System.Data.Objects
         internal ObjectSet(ObjectContext context)
         {
             this._context = context;
+            this.Expression = Expression.Constant(this);
+            this.Provider = new StoreQueryProvider();
         }
 
         private IQueryable<TEntity> Rows
@@ -213,19 +215,94 @@ namespace System.Data.Objects
             get { return typeof(TEntity); }
         }
 
-        public Expression Expression
-        {
-            get { return this.Rows.Expression; }
-        }
+        public Expression Expression { get; private set; }
 
-        public IQueryProvider Provider
+        public IQueryProvider Provider { get; private set; }
+
+        IQueryable IObjectSetRows.Rows
         {
-            get { return this.Rows.Provider; }
+            get { return this.Rows; }
         }
 
         public IEnumerator<TEntity> GetEnumerator()
         {
             return this.Rows.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return this.GetEnumerator();
+        }
+    }
+
+    internal interface IObjectSetRows
+    {
+        IQueryable Rows { get; }
+    }
+
+    /// <summary>
+    /// Runs a query over object sets as LINQ to Objects over their rows. As in a store query, a
+    /// string test such as Contains on a null column is false rather than an error.
+    /// </summary>
+    internal sealed class StoreQueryProvider : ExpressionVisitor, IQueryProvider
+    {
+        public IQueryable<TElement> CreateQuery<TElement>(Expression expression)
+        {
+            return new StoreQuery<TElement>(this, expression);
+        }
+
+        public IQueryable CreateQuery(Expression expression)
+        {
+            throw new NotSupportedException();
+        }
+
+        public TResult Execute<TResult>(Expression expression)
+        {
+            return Expression.Lambda<Func<TResult>>(this.Visit(expression)).Compile()();
+        }
+
+        public object Execute(Expression expression)
+        {
+            throw new NotSupportedException();
+        }
+
+        protected override Expression VisitConstant(ConstantExpression node)
+        {
+            var set = node.Value as IObjectSetRows;
+            return set == null ? node : Expression.Constant(set.Rows);
+        }
+
+        protected override Expression VisitMethodCall(MethodCallExpression node)
+        {
+            Expression call = base.VisitMethodCall(node);
+            if (node.Object == null || node.Object.Type != typeof(string) || node.Type != typeof(bool))
+            {
+                return call;
+            }
+            return Expression.AndAlso(Expression.NotEqual(((MethodCallExpression)call).Object, Expression.Constant(null, typeof(string))), call);
+        }
+    }
+
+    internal sealed class StoreQuery<TElement> : IOrderedQueryable<TElement>
+    {
+        public StoreQuery(StoreQueryProvider provider, Expression expression)
+        {
+            this.Provider = provider;
+            this.Expression = expression;
+        }
+
+        public Type ElementType
+        {
+            get { return typeof(TElement); }
+        }
+
+        public Expression Expression { get; private set; }
+
+        public IQueryProvider Provider { get; private set; }
+
+        public IEnumerator<TElement> GetEnumerator()
+        {
+            return this.Provider.Execute<IEnumerable<TElement>>(this.Expression).GetEnumerator();
         }
 
         IEnumerator IEnumerable.GetEnumerator()
