@@ -101,7 +101,7 @@ namespace System.Windows.Controls
                 Boolean First = true;
                 foreach (DataGridToolBarFilterItemDef sf in Filter)
                 {
-                    FilterDescriptor fd = new FilterDescriptor(sf.ColumnName, sf.Operator, sf.Value);
+                    FilterDescriptor fd = new FilterDescriptor(sf.ColumnName, (FilterOperator)sf.Operator, sf.Value);
                     DomainDataSource.FilterDescriptors.Add(fd);
                     // The separator goes only between items, so one filter gives no leading "and"
                     // and no filters give an empty summary.
