@@ -9,7 +9,7 @@ namespace System.Data.EntityClient
     /// The connection of an object context: an entity connection string whose "provider" names the
     /// ADO.NET provider and whose "provider connection string" names the store.
     /// </summary>
-    public sealed class EntityConnection : IDisposable
+    public sealed class EntityConnection
     {
         public EntityConnection(string connectionString)
         {
@@ -38,10 +38,6 @@ namespace System.Data.EntityClient
             connection.ConnectionString = (string)storeConnectionString;
             connection.Open();
             return connection;
-        }
-
-        public void Dispose()
-        {
         }
     }
 }

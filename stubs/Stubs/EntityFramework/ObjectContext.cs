@@ -32,15 +32,12 @@ namespace System.Data.Objects
         public ObjectContext(EntityConnection connection, string defaultContainerName)
         {
             this.Connection = connection;
-            this.DefaultContainerName = defaultContainerName;
             this.ContextOptions = new ObjectContextOptions();
         }
 
         public EntityConnection Connection { get; private set; }
 
         public ObjectContextOptions ContextOptions { get; private set; }
-
-        public string DefaultContainerName { get; private set; }
 
         public ObjectSet<TEntity> CreateObjectSet<TEntity>(string entitySetName) where TEntity : class
         {
@@ -103,9 +100,11 @@ namespace System.Data.Objects
             return rows;
         }
 
+        /// <summary>
+        /// Each read and write opens and closes its own store connection, so nothing stays open.
+        /// </summary>
         public void Dispose()
         {
-            this.Connection.Dispose();
         }
 
         private static string ResolveConnectionString(string connectionString)
