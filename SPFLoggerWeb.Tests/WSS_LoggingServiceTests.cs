@@ -1,4 +1,6 @@
 using System;
+using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
 using System.Configuration;
 using System.Linq;
 using SPF_Logger.Web.Models;
@@ -44,6 +46,16 @@ namespace SPF_Logger.Web.Tests
             {
                 add(entities);
             }
+        }
+
+        /// <summary>
+        /// The identity that a RIA client gives an entity: the values of its Key members, with the
+        /// keys that its metadata class marks.
+        /// </summary>
+        private static string Identity(object entity)
+        {
+            TypeDescriptor.AddProviderTransparent(new AssociatedMetadataTypeTypeDescriptionProvider(entity.GetType()), entity.GetType());
+            return string.Join("|", TypeDescriptor.GetProperties(entity).Cast<PropertyDescriptor>().Where(p => p.Attributes[typeof(KeyAttribute)] != null).Select(p => p.GetValue(entity)));
         }
 
         private static NTEventLog Event(long id, string machine, DateTime time)
@@ -149,6 +161,7 @@ namespace SPF_Logger.Web.Tests
                 new[] { "2026-03-03 WFE1 1", "2026-03-02 WFE1 2", "2026-03-02 WFE2 1" },
                 metrics.Select(m => string.Format("{0:yyyy-MM-dd} {1} {2}", m.EventDate, m.MachineName, m.EventCount)).OrderByDescending(s => s.Substring(0, 10)).ThenBy(s => s));
             Assert.All(metrics, m => Assert.Equal(6398L, m.EventID));
+            Assert.Equal(metrics.Length, metrics.Select(Identity).Distinct().Count());
         }
 
         /// <summary>

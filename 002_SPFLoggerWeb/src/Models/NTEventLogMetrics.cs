@@ -36,10 +36,9 @@ namespace SPF_Logger.Web.Models
         {
             /// <summary>
             /// This class is never instantiated; only its attributes are read and applied to the
-            /// matching NTEventLogMetrics properties. EventDate and EventID carry Key, so together
-            /// they identify a row, and MachineName is not part of that key. Display orders the
-            /// columns as date, ID and then count. MachineName has no Order and only enables a
-            /// filter.
+            /// matching NTEventLogMetrics properties. EventDate, EventID and MachineName carry Key,
+            /// so together they identify a row. Display orders the columns as date, ID and then
+            /// count. MachineName has no Order and only enables a filter.
             /// </summary>
             private NTEventLogMetricsMetadata()
             {
@@ -72,6 +71,7 @@ namespace SPF_Logger.Web.Models
             /// </summary>
             [Display(
                AutoGenerateFilter = true)]
+            [Key]
             public string MachineName { get; set; }
 
             /// <summary>

@@ -12,6 +12,7 @@ namespace SPF_Logger.Web.Models
         /// <summary>
         /// Gets or sets the ReportName property
         /// </summary>
+        [Key]
         public String ReportName { get; set; }
 
         /// <summary>
@@ -38,9 +39,8 @@ namespace SPF_Logger.Web.Models
         {
             /// <summary>
             /// This class is never instantiated and adds no attributes. The Key attributes on
-            /// RequestUsageReporting itself define identity, so rows are told apart by RequestField
-            /// and RequestUser alone, not by ReportName. Columns keep the property names as
-            /// captions.
+            /// RequestUsageReporting itself define identity, so rows are told apart by ReportName,
+            /// RequestField and RequestUser. Columns keep the property names as captions.
             /// </summary>
             private RequestUsageReportingMetadata()
             {

@@ -98,7 +98,7 @@ namespace SPF_Logger.Web.Models
             /// Gets or sets the MachineName
             /// </summary>
             [Display(Name = "Server Name", Description = "The name of the Server where the Timer Job ran",
-                Order = 4)]
+                Order = 5)]
             public string MachineName { get; set; }
         }
 
