@@ -138,7 +138,8 @@ namespace System.Windows.Controls
 
                     #region Convert
                     // Non-string values are parsed with the current culture. A type not in this
-                    // list keeps the raw string as the constant.
+                    // list, such as a nullable number or date or a boolean, is converted to its
+                    // underlying type.
                     if (itemf.DataType != typeof(string))
                     {
                         try
@@ -155,6 +156,7 @@ namespace System.Windows.Controls
                             else if (itemf.DataType == typeof(double)) { value = double.Parse(itemf.Value); }
                             else if (itemf.DataType == typeof(float)) { value = float.Parse(itemf.Value); }
                             else if (itemf.DataType == typeof(DateTime)) { value = DateTime.Parse(itemf.Value); }
+                            else { value = Convert.ChangeType(itemf.Value, Nullable.GetUnderlyingType(itemf.DataType) ?? itemf.DataType, null); }
                         }
                         catch
                         {
@@ -174,9 +176,9 @@ namespace System.Windows.Controls
                     }
                     #endregion Convert
 
-                    // The constant's type comes from the parsed value. Equal, NotEqual and the
-                    // comparisons need it to match the parameter's type exactly.
-                    ConstantExpression cons = Expression.Constant(value);
+                    // The constant takes the column's type, nullable included. Equal, NotEqual and
+                    // the comparisons need it to match the parameter's type exactly.
+                    ConstantExpression cons = Expression.Constant(value, itemf.DataType);
                     switch (itemf.Operator)
                     {
                         case FilterOperator_DGTB.Contains:

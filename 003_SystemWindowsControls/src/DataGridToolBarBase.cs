@@ -163,7 +163,8 @@ namespace System.Windows.Controls
                     return;
                 this._isBusyCnt = value;
                 // установим сообщение
-                StateMessage.Text = GetMessageState();
+                if (this._contentLoaded)
+                    StateMessage.Text = GetMessageState();
                 SetInbuiltButtons();
             }
         }
@@ -361,8 +362,10 @@ namespace System.Windows.Controls
         {
             var bar = (DataGridToolBarBase)d;
             // Rebuilds the filterable column list whenever the grid's ItemsSource changes, through
-            // the binding made in AttachDataGrid.
-            bar.InitInbuiltControls(bar.DataGrid);
+            // the binding made in AttachDataGrid. Setting DataGrid to null clears the binding, and
+            // then there is no grid to read.
+            if (bar.DataGrid != null)
+                bar.InitInbuiltControls(bar.DataGrid);
         }
 
         public bool IsBusy
@@ -970,10 +973,12 @@ namespace System.Windows.Controls
                 {
                     throw new Exception("DataForm must interface IDataForm_DGTB. Event DataGridToolBar.CreateDataForm");
                 }
-                iPD.ItemsSource = this.DataGrid.ItemsSource;
                 iPD.DataChanged += new EventHandler(PopupDataForm_DataChanged);
                 iPD.Closed += new EventHandler(PopupDataForm_Closed);
             }
+            // The grid's collection is handed on at each opening, since ItemsSource or DataGrid
+            // may have been replaced since the form was made.
+            ((IDataGridToolBar_DataFormWindow)DataFormWindow).ItemsSource = this.DataGrid.ItemsSource;
         }
 
         #region private  members
@@ -1180,9 +1185,10 @@ namespace System.Windows.Controls
                     foreach (var f in ColumnsForFilteringInternal)
                     {
                         // The column name is used as a property name on the item type. A binding
-                        // path that is not a plain property of that type yields no property here.
+                        // path that is not a plain property of that type yields no property and
+                        // leaves DataType null.
                         var p = t.GetProperty(f.ColumnName);
-                        f.DataType = p.PropertyType;
+                        f.DataType = p != null ? p.PropertyType : null;
                     }
                     break;
                 }

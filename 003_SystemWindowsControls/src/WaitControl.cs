@@ -130,16 +130,19 @@ namespace System.Windows.Controls
             }));
 
             // Before the template is applied, ButtonCancel may be null, and the worker's callbacks
-            // use it. So the worker starts only after OnApplyTemplate.
+            // use it. So the worker starts only after OnApplyTemplate. A worker still running
+            // from a wait that ended just before goes on for this one.
             if (!wait_contentIsLoaded) return;
             wait_isComplete = false;
-            wait_bw.RunWorkerAsync(this);
+            if (!wait_bw.IsBusy) wait_bw.RunWorkerAsync(this);
         }
 
         private void EndWaitMode()
         {
             this.Dispatcher.BeginInvoke(new Action(delegate
             {
+                // A wait that began again before this ran goes on.
+                if (this.IsBusy) return;
                 this.Visibility = Visibility.Collapsed;
 
                 // This runs on the dispatcher. The loop sees wait_isComplete within one 50 ms tick
@@ -158,6 +161,7 @@ namespace System.Windows.Controls
             this.Dispatcher.BeginInvoke(new Action(delegate
             {
                 ButtonCancel.Visibility = Visibility.Collapsed;
+                Opacity = 0;
                 double width = this.ActualWidth / 2.0;
             }));
 

@@ -151,7 +151,8 @@ namespace System.Windows.Controls.DGTB
                     CurrentItem = item;
                     BusyCnt--;
                 });
-            BusyCnt--;
+            // This raises the busy count for the pending load. The callback lowers it again.
+            BusyCnt++;
         }
 
         /// <summary>
@@ -191,7 +192,10 @@ namespace System.Windows.Controls.DGTB
 
             // An invalid item throws and SubmitChanges is never called.
             if (!ValidateItem())
+            {
+                BusyCnt--;
                 throw new Exception("Item is not valid"); 
+            }
             
             SubmitChanges(isNew, p=>
                 {
