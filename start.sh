@@ -3,7 +3,7 @@
 # SQLite databases from App_Data/*.sql where they are missing, then reads one operation a line.
 set -e
 cd "$(dirname "$0")"
-app=${1:-002_SPFLoggerWeb}
+app=${1:-SPFLoggerWeb}
 for db in WSS_Logging WSS_Logging_Dev WSS_Logging_QA WSS_Logging_Prod; do
     [ -f "$app/App_Data/$db.sqlite" ] || sqlite3 "$app/App_Data/$db.sqlite" < "$app/App_Data/WSS_Logging.sql"
 done

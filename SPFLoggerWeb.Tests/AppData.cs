@@ -58,11 +58,11 @@ namespace SPF_Logger.Web.Tests
         private static string FindWebPart()
         {
             string folder = AppDomain.CurrentDomain.BaseDirectory;
-            while (!System.IO.Directory.Exists(Path.Combine(folder, "002_SPFLoggerWeb")))
+            while (!System.IO.Directory.Exists(Path.Combine(folder, "SPFLoggerWeb")))
             {
                 folder = Path.GetDirectoryName(folder.TrimEnd(Path.DirectorySeparatorChar));
             }
-            return Path.Combine(folder, "002_SPFLoggerWeb");
+            return Path.Combine(folder, "SPFLoggerWeb");
         }
 
         public void Dispose()

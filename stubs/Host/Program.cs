@@ -19,12 +19,12 @@ namespace SPF_Logger.Stubs.Host
     public static class Program
     {
         /// <summary>
-        /// Hosts the web part in the folder given (002_SPFLoggerWeb by default): its Web.config is
+        /// Hosts the web part in the folder given (SPFLoggerWeb by default): its Web.config is
         /// the configuration, its bin/ holds the assemblies and its App_Data is |DataDirectory|.
         /// </summary>
         public static void Main(string[] args)
         {
-            string application = Path.GetFullPath(args.Length > 0 ? args[0] : "002_SPFLoggerWeb");
+            string application = Path.GetFullPath(args.Length > 0 ? args[0] : "SPFLoggerWeb");
             var host = (OperationHost)ApplicationHost.CreateApplicationHost(typeof(OperationHost), "/", application);
             host.Run();
         }
