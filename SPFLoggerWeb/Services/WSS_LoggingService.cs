@@ -18,15 +18,15 @@ namespace SPF_Logger.Web.Services
             switch (Environment)
             {
                 case "Dev":
-                    return ((string)(ConfigurationManager.ConnectionStrings["WSS_LoggingEntitiesDev"].ToString()));
+                    return ConfigurationManager.ConnectionStrings["WSS_LoggingEntitiesDev"].ToString();
                 case "QA":
-                    return ((string)(ConfigurationManager.ConnectionStrings["WSS_LoggingEntitiesQA"].ToString()));
+                    return ConfigurationManager.ConnectionStrings["WSS_LoggingEntitiesQA"].ToString();
                 case "Prod":
-                    return ((string)(ConfigurationManager.ConnectionStrings["WSS_LoggingEntitiesProd"].ToString()));
+                    return ConfigurationManager.ConnectionStrings["WSS_LoggingEntitiesProd"].ToString();
                 case "Local":
-                    return (string)(ConfigurationManager.ConnectionStrings["WSS_LoggingEntities"].ToString());
+                    return ConfigurationManager.ConnectionStrings["WSS_LoggingEntities"].ToString();
                 default:
-                    return (string)(ConfigurationManager.ConnectionStrings["WSS_LoggingEntities"].ToString());
+                    return ConfigurationManager.ConnectionStrings["WSS_LoggingEntities"].ToString();
             }
         }
 
