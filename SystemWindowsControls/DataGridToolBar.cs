@@ -95,35 +95,35 @@ namespace System.Windows.Controls
             // names.
             if (_filter == null)
             {
-                Type textDataType = value_.GetType();
+                Type rowType = value_.GetType();
 
                 _afilterParametrs = new PropertyInfo[Filter.Count];
 
-                int dgCount = -1;
+                int index = -1;
                 foreach (var itemf in Filter)
                 {
-                    dgCount++;
+                    index++;
 
                     //Help variable
-                    _afilterParametrs[dgCount] = textDataType.GetProperty(itemf.ColumnName);
+                    _afilterParametrs[index] = rowType.GetProperty(itemf.ColumnName);
                     // DataType is overwritten with the property's actual type. The condition
                     // builder and the parsing below depend on this value, not on anything set
                     // earlier.
-                    Filter[dgCount].DataType = _afilterParametrs[dgCount].PropertyType;
+                    Filter[index].DataType = _afilterParametrs[index].PropertyType;
                 }
 
                 ParameterExpression[] parameters = new ParameterExpression[Filter.Count];
                 Expression andExpression = null;
 
-                dgCount = -1;
+                index = -1;
                 foreach (var itemf in Filter)
                 {
-                    dgCount++;
+                    index++;
                     Expression biExpression = null;
                     // There is one lambda parameter per condition, in Filter order. The values
                     // passed to DynamicInvoke are collected in the same order from
                     // _afilterParametrs.
-                    parameters[dgCount] = Expression.Parameter(itemf.DataType, "par" + dgCount.ToString());
+                    parameters[index] = Expression.Parameter(itemf.DataType, "par" + index.ToString());
                     object value = itemf.Value;
 
                     #region To Upper
@@ -182,16 +182,16 @@ namespace System.Windows.Controls
                     switch (itemf.Operator)
                     {
                         case FilterOperator_DGTB.Contains:
-                            biExpression = Expression.Call(parameters[dgCount], typeof(string).GetMethod("Contains", new Type[] { typeof(string) }), cons);
+                            biExpression = Expression.Call(parameters[index], typeof(string).GetMethod("Contains", new Type[] { typeof(string) }), cons);
                             break;
                         case FilterOperator_DGTB.EndsWith:
-                            biExpression = Expression.Call(parameters[dgCount], typeof(string).GetMethod("EndsWith", new Type[] { typeof(string) }), cons);
+                            biExpression = Expression.Call(parameters[index], typeof(string).GetMethod("EndsWith", new Type[] { typeof(string) }), cons);
                             break;
                         case FilterOperator_DGTB.StartsWith:
-                            biExpression = Expression.Call(parameters[dgCount], typeof(string).GetMethod("StartsWith", new Type[] { typeof(string) }), cons);
+                            biExpression = Expression.Call(parameters[index], typeof(string).GetMethod("StartsWith", new Type[] { typeof(string) }), cons);
                             break;
                         case FilterOperator_DGTB.IsEqualTo:
-                            biExpression = Expression.Equal(parameters[dgCount], cons);
+                            biExpression = Expression.Equal(parameters[index], cons);
                             break;
                         case FilterOperator_DGTB.IsGreaterThan:
 
@@ -199,22 +199,22 @@ namespace System.Windows.Controls
                             {
                                 // Strings have no > operator in expression trees, so ordering is
                                 // expressed as CompareTo(constant) > 0.
-                                biExpression = Expression.GreaterThan(Expression.Call(parameters[dgCount], typeof(string).GetMethod("CompareTo", new Type[] { typeof(string) }), cons), Expression.Constant(0));
+                                biExpression = Expression.GreaterThan(Expression.Call(parameters[index], typeof(string).GetMethod("CompareTo", new Type[] { typeof(string) }), cons), Expression.Constant(0));
                             }
                             else
                             {
-                                biExpression = Expression.GreaterThan(parameters[dgCount], cons);
+                                biExpression = Expression.GreaterThan(parameters[index], cons);
                             }
                             break;
                         case FilterOperator_DGTB.IsGreaterThanOrEqualTo:
 
                             if (itemf.DataType == typeof(string)) //If string
                             {
-                                biExpression = Expression.GreaterThanOrEqual(Expression.Call(parameters[dgCount], typeof(string).GetMethod("CompareTo", new Type[] { typeof(string) }), cons), Expression.Constant(0));
+                                biExpression = Expression.GreaterThanOrEqual(Expression.Call(parameters[index], typeof(string).GetMethod("CompareTo", new Type[] { typeof(string) }), cons), Expression.Constant(0));
                             }
                             else
                             {
-                                biExpression = Expression.GreaterThanOrEqual(parameters[dgCount], cons);
+                                biExpression = Expression.GreaterThanOrEqual(parameters[index], cons);
                             }
                             break;
                         case FilterOperator_DGTB.IsLessThan:
@@ -225,11 +225,11 @@ namespace System.Windows.Controls
                                 // typed text also count as less. For example, "AB" becomes
                                 // "ABZZZ…", and "ABC".CompareTo of that is below 0.
                                 cons = Expression.Constant(value + "ZZZZZZZZZZZZZZ");
-                                biExpression = Expression.LessThan(Expression.Call(parameters[dgCount], typeof(string).GetMethod("CompareTo", new Type[] { typeof(string) }), cons), Expression.Constant(0));
+                                biExpression = Expression.LessThan(Expression.Call(parameters[index], typeof(string).GetMethod("CompareTo", new Type[] { typeof(string) }), cons), Expression.Constant(0));
                             }
                             else
                             {
-                                biExpression = Expression.LessThan(parameters[dgCount], cons);
+                                biExpression = Expression.LessThan(parameters[index], cons);
                             }
                             break;
                         case FilterOperator_DGTB.IsLessThanOrEqualTo:
@@ -237,15 +237,15 @@ namespace System.Windows.Controls
                             if (itemf.DataType == typeof(string)) //If string
                             {
                                 cons = Expression.Constant(value + "ZZZZZZZZZZZZZZ");
-                                biExpression = Expression.LessThanOrEqual(Expression.Call(parameters[dgCount], typeof(string).GetMethod("CompareTo", new Type[] { typeof(string) }), cons), Expression.Constant(0));
+                                biExpression = Expression.LessThanOrEqual(Expression.Call(parameters[index], typeof(string).GetMethod("CompareTo", new Type[] { typeof(string) }), cons), Expression.Constant(0));
                             }
                             else
                             {
-                                biExpression = Expression.LessThanOrEqual(parameters[dgCount], cons);
+                                biExpression = Expression.LessThanOrEqual(parameters[index], cons);
                             }
                             break;
                         case FilterOperator_DGTB.IsNotEqualTo:
-                            biExpression = Expression.NotEqual(parameters[dgCount], cons);
+                            biExpression = Expression.NotEqual(parameters[index], cons);
                             break;
                     }
 
@@ -264,8 +264,7 @@ namespace System.Windows.Controls
                 // passes.
                 if (andExpression != null)
                 {
-                    var filter = Expression.Lambda(andExpression, parameters);
-                    _filter = filter.Compile();
+                    _filter = Expression.Lambda(andExpression, parameters).Compile();
                 }
             }
             #endregion Filter definition
@@ -276,23 +275,23 @@ namespace System.Windows.Controls
 
                 #region Invoke filter
                 // One slot per filtered property, filled from the row being tested.
-                object[] ehvn = new object[_afilterParametrs.Length];
+                object[] propertyValues = new object[_afilterParametrs.Length];
                 for (int i = 0; i < _afilterParametrs.Length; i++)
                 {
-                    object hl = _afilterParametrs[i].GetValue(value_, null);
+                    object propertyValue = _afilterParametrs[i].GetValue(value_, null);
                     // A null property value rejects the row before any condition runs. This also
                     // keeps ToUpper and the string method calls from receiving null.
-                    if (hl == null) return false;
+                    if (propertyValue == null) return false;
 
                     if (_afilterParametrs[i].PropertyType == typeof(string) && !auppercase)
                     {
-                        hl = ((string)hl).ToUpper();
+                        propertyValue = ((string)propertyValue).ToUpper();
                     }
-                    ehvn[i] = hl;
+                    propertyValues[i] = propertyValue;
                 }
 
                 // The argument count and order must match the parameters array built above.
-                ret = (bool)_filter.DynamicInvoke(ehvn);
+                ret = (bool)_filter.DynamicInvoke(propertyValues);
                 #endregion Invoke filter
 
             }
