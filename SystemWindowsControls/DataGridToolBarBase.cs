@@ -407,8 +407,8 @@ namespace System.Windows.Controls
                 new PropertyMetadata(true, OnCanLoadChanged));
         private static void OnCanLoadChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            DataGridToolBarBase a = (DataGridToolBarBase)d;
-            a.SetInbuiltButtons();
+            DataGridToolBarBase bar = (DataGridToolBarBase)d;
+            bar.SetInbuiltButtons();
         }
 
         public bool AutoSubmit
@@ -421,17 +421,17 @@ namespace System.Windows.Controls
                 "AutoSubmit",
                 typeof(bool),
                 typeof(DataGridToolBarBase),
-                new PropertyMetadata(true, OnAutoSubmitProperty));
+                new PropertyMetadata(true, OnAutoSubmitChanged));
         /// <summary>
         /// Свойство для автоматической отправки на сервер изменений после:
         /// - изменений колонки редактируемых в таблице
         /// - закрытия формы добавления или редактирования
         /// - удаления записи
         /// </summary>
-        private static void OnAutoSubmitProperty(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        private static void OnAutoSubmitChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            DataGridToolBarBase a = (DataGridToolBarBase)d;
-            a.SetInbuiltButtons();
+            DataGridToolBarBase bar = (DataGridToolBarBase)d;
+            bar.SetInbuiltButtons();
         }
         #endregion
 
@@ -583,19 +583,19 @@ namespace System.Windows.Controls
 
             if (this.DataGrid.SelectedItem != null)
             {
-                System.ComponentModel.IEditableCollectionView ic = null;
-                System.Collections.IList i = null;
+                System.ComponentModel.IEditableCollectionView editableView = null;
+                System.Collections.IList list = null;
                 // An editable collection view is preferred. A plain ICollectionView is edited
                 // through its source collection, and anything else must be an IList. Without any
                 // of these, or with CanRemove false, nothing happens.
                 if (this.DataGrid.ItemsSource is System.ComponentModel.IEditableCollectionView)
-                    ic = this.DataGrid.ItemsSource as System.ComponentModel.IEditableCollectionView;
+                    editableView = this.DataGrid.ItemsSource as System.ComponentModel.IEditableCollectionView;
                 else if (this.DataGrid.ItemsSource is System.ComponentModel.ICollectionView)
-                    i = ((System.ComponentModel.ICollectionView)this.DataGrid.ItemsSource).SourceCollection as System.Collections.IList;
+                    list = ((System.ComponentModel.ICollectionView)this.DataGrid.ItemsSource).SourceCollection as System.Collections.IList;
                 else
-                    i = this.DataGrid.ItemsSource as System.Collections.IList;
+                    list = this.DataGrid.ItemsSource as System.Collections.IList;
 
-                if ((i == null && ic == null) || (ic != null && !ic.CanRemove))
+                if ((list == null && editableView == null) || (editableView != null && !editableView.CanRemove))
                     return;
 
                 // OK is assumed when no confirmation is asked, so the removal runs without a
@@ -614,10 +614,10 @@ namespace System.Windows.Controls
 
                     foreach (object item in items)
                     {
-                        if (ic != null)
-                            ic.Remove(item);
+                        if (editableView != null)
+                            editableView.Remove(item);
                         else
-                            i.Remove(item);
+                            list.Remove(item);
                     }
 
                     // One submit runs after all selected items are removed, not one per item.
@@ -958,23 +958,23 @@ namespace System.Windows.Controls
             // Создание формы по первичному ключу
             if (DataFormWindow == null)
             {
-                var a = new DataFormEventArgs();
+                var args = new DataFormEventArgs();
                 // Вызов обработчика события
-                CreateDataForm(this, a);
-                if (a.DataForm == null)
+                CreateDataForm(this, args);
+                if (args.DataForm == null)
                 {
                     throw new Exception("Error in Event CreateDataForm");
                 }
                 // The cast to ChildWindow comes before the interface check, so a form that is not
                 // a ChildWindow throws an invalid cast here instead of the message below.
-                DataFormWindow = (ChildWindow)a.DataForm;
-                var iPD = a.DataForm as IDataGridToolBar_DataFormWindow;
-                if (iPD == null)
+                DataFormWindow = (ChildWindow)args.DataForm;
+                var dataForm = args.DataForm as IDataGridToolBar_DataFormWindow;
+                if (dataForm == null)
                 {
                     throw new Exception("DataForm must interface IDataForm_DGTB. Event DataGridToolBar.CreateDataForm");
                 }
-                iPD.DataChanged += new EventHandler(PopupDataForm_DataChanged);
-                iPD.Closed += new EventHandler(PopupDataForm_Closed);
+                dataForm.DataChanged += new EventHandler(PopupDataForm_DataChanged);
+                dataForm.Closed += new EventHandler(PopupDataForm_Closed);
             }
             // The grid's collection is handed on at each opening, since ItemsSource or DataGrid
             // may have been replaced since the form was made.
@@ -1138,24 +1138,24 @@ namespace System.Windows.Controls
 
             // коллекция колонок для фильтрации
             this.ColumnsForFilteringInternal.Clear();
-            foreach (DataGridColumn dg in dg_.Columns)
+            foreach (DataGridColumn column in dg_.Columns)
             {
-                if (dg is DataGridTextColumn)
+                if (column is DataGridTextColumn)
                 {
                     //  ТОЛЬКО TEXT COLUMN
-                    var c = (DataGridTextColumn)dg;
+                    var c = (DataGridTextColumn)column;
                     // The binding path is matched against ColumnName. An entry whose name matches
                     // no text column's path is ignored.
-                    var dgt = this.ColumnsForFiltering.FirstOrDefault(p => p.ColumnName == ((DataGridBoundColumn)c).Binding.Path.Path);
+                    var filterItem = this.ColumnsForFiltering.FirstOrDefault(p => p.ColumnName == c.Binding.Path.Path);
 
-                    if (this.AutoGenerateFilter || dgt != null)
+                    if (this.AutoGenerateFilter || filterItem != null)
                     {
                         var f = new DataGridToolBarFilterItemInternal();
-                        f.ColumnName = ((DataGridBoundColumn)c).Binding.Path.Path;
+                        f.ColumnName = c.Binding.Path.Path;
                         // Title precedence: a non-empty title from ColumnsForFiltering, then a
                         // string header. If neither applies, Title is left unset.
-                        if (dgt != null && !string.IsNullOrEmpty(dgt.Title))
-                            f.Title = dgt.Title;
+                        if (filterItem != null && !string.IsNullOrEmpty(filterItem.Title))
+                            f.Title = filterItem.Title;
                         else if (c.Header is String)
                             f.Title = c.Header.ToString();
                         this.ColumnsForFilteringInternal.Add(f);
@@ -1206,17 +1206,17 @@ namespace System.Windows.Controls
             }
             // Отображение Popup
             GeneralTransform gt = this.DataGrid.TransformToVisual(null);
-            Point p2 = gt.Transform(new Point(0, 0));
+            Point gridOrigin = gt.Transform(new Point(0, 0));
 
             // по высоте средина DataGrid
             double vertOffset = (this.DataGrid.ActualHeight - 100) / 2;
             if (vertOffset < 0)
                 vertOffset = 0;
 
-            this._filterParametrPopup.VerticalOffset = vertOffset + p2.Y;
+            this._filterParametrPopup.VerticalOffset = vertOffset + gridOrigin.Y;
 
             // по ширине = смещение от текущей колонки
-            vertOffset = 0;
+            double horizOffset = 0;
             // Horizontal offset is the sum of widths of visible columns left of the current
             // column. Example: visible widths of 80 and 120 before it give 200. With no current
             // column, every visible column is summed.
@@ -1225,17 +1225,17 @@ namespace System.Windows.Controls
                 if (c == this.DataGrid.CurrentColumn)
                     break;
                 if (c.Visibility == System.Windows.Visibility.Visible)
-                    vertOffset += c.ActualWidth;
+                    horizOffset += c.ActualWidth;
             }
 
-            this._filterParametrPopup.HorizontalOffset = vertOffset + p2.X;
+            this._filterParametrPopup.HorizontalOffset = horizOffset + gridOrigin.X;
 
             this._filterParametrPopup.IsOpen = true;
 
-            var p1 = (FilterParameterUC)this._filterParametrPopup.Child;
+            var filterForm = (FilterParameterUC)this._filterParametrPopup.Child;
             // The form is initialised after IsOpen, so it receives the column list, the chosen
             // column and the starting text on every opening.
-            p1.InitForm(this.ColumnsForFilteringInternal, fi_, text_);
+            filterForm.InitForm(this.ColumnsForFilteringInternal, fi_, text_);
         }
         #endregion
 
@@ -1255,28 +1255,28 @@ namespace System.Windows.Controls
                     Filter.Clear();
 
                 // Разделить на несколько фильтров
-                string[] s;
+                string[] values;
 
                 // With Contains, the text splits on single spaces into one filter per word.
                 // Example: "red car" gives two items. Empty pieces from repeated spaces are
                 // skipped below. Other operators use the whole trimmed text as one value.
                 if (p.Operator == FilterOperator_DGTB.Contains)
-                    s = p.txtValue.Text.Split(' ');
+                    values = p.txtValue.Text.Split(' ');
                 else
-                    s = new string[]{p.txtValue.Text.Trim()};
+                    values = new string[]{p.txtValue.Text.Trim()};
 
-                foreach (string s1 in s)
+                foreach (string value in values)
                 {
                     // An item is added only when an operator is chosen and the value is non-empty.
                     // An all-blank entry with replace mode therefore just clears the filter.
-                    if (p.comOperator.SelectedItem != null && !string.IsNullOrEmpty(s1))
+                    if (p.comOperator.SelectedItem != null && !string.IsNullOrEmpty(value))
                     {
                         this.Filter.Add(new DataGridToolBarFilterItemDef
                         {
                             ColumnName = p.ColumnName,
                             DataType = p.DataType,
                             Title = p.Title,
-                            Value = s1,
+                            Value = value,
                             Operator = p.Operator,
                             Mark = p.Mark
                         });
@@ -1336,7 +1336,7 @@ namespace System.Windows.Controls
 
                 if (c != null)
                 {
-                    DataGridToolBarFilterItemInternal fil = ColumnsForFilteringInternal.FirstOrDefault(p => p.ColumnName == ((DataGridBoundColumn)c).Binding.Path.Path);
+                    DataGridToolBarFilterItemInternal fil = ColumnsForFilteringInternal.FirstOrDefault(p => p.ColumnName == c.Binding.Path.Path);
                     if (fil != null)
                     {
                         //запоминаем последнюю колонку;
