@@ -6,7 +6,7 @@ using System.Windows.Controls.DGTB;
 namespace System.Windows.Controls.DGTB
 {
 	[TemplatePart(Name = "ContentPresenter", Type = typeof(FrameworkElement))]
-    [TemplatePart(Name = "elementBusy", Type = typeof(FrameworkElement))]
+    [TemplatePart(Name = DataFormWindow_elementBusy, Type = typeof(FrameworkElement))]
     [TemplatePart(Name = "Root", Type = typeof(FrameworkElement))]
     [TemplatePart(Name = "Overlay", Type = typeof(Panel))]
     [TemplatePart(Name = "Chrome", Type = typeof(FrameworkElement))]
@@ -110,18 +110,18 @@ namespace System.Windows.Controls.DGTB
 
         public Action<bool> CallBackDataChanged { get; set; }
 
-        EventHandler _e;
+        EventHandler _dataChanged;
         public event EventHandler DataChanged
         {
-            add { _e += value; }
-            remove { _e -= value; }
+            add { _dataChanged += value; }
+            remove { _dataChanged -= value; }
         }
 
         public void OnDataChanged()
         {
             // The current item is passed as the sender, not the window.
-            if (_e != null)
-                _e(CurrentItem, EventArgs.Empty);
+            if (_dataChanged != null)
+                _dataChanged(CurrentItem, EventArgs.Empty);
         } 
 
         /// <summary>
