@@ -98,21 +98,20 @@ namespace System.Windows.Controls
                 // Cached entities are dropped so rows loaded under the old filter do not remain
                 // beside the new results.
                 DomainDataSource.DomainContext.EntityContainer.Clear();
-                Boolean First = true;
+                Boolean first = true;
                 foreach (DataGridToolBarFilterItemDef sf in Filter)
                 {
-                    FilterDescriptor fd = new FilterDescriptor(sf.ColumnName, (FilterOperator)sf.Operator, sf.Value);
-                    DomainDataSource.FilterDescriptors.Add(fd);
+                    DomainDataSource.FilterDescriptors.Add(new FilterDescriptor(sf.ColumnName, (FilterOperator)sf.Operator, sf.Value));
                     // The separator goes only between items, so one filter gives no leading "and"
                     // and no filters give an empty summary.
-                    if (First == false)
+                    if (first == false)
                     {
                         FilterMessage.Inlines.Add(new Run() { Text = " " + LocalizedStrings.DGTB_and + " " });
                     }
                     FilterMessage.Inlines.Add(new Run() { Text = sf.Title });
                     FilterMessage.Inlines.Add(new Run() {Text = " " + sf.Mark + " ", Foreground = MessageOperatorBrush });
                     FilterMessage.Inlines.Add(new Run() { Text = sf.Value, FontWeight = FontWeights.Black});
-                    First = false;
+                    first = false;
                 }
             }
 
@@ -157,8 +156,7 @@ namespace System.Windows.Controls
 
                                             // The form window is told the data changed only when
                                             // the submit was neither canceled nor failed.
-                                            var changes = !operation.IsCanceled && !operation.HasError;
-                                            dw.CallBackDataChanged(changes);
+                                            dw.CallBackDataChanged(!operation.IsCanceled && !operation.HasError);
                                         }
                                     }
                                     IsBusyCnt--;

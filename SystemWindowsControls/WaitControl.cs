@@ -162,7 +162,6 @@ namespace System.Windows.Controls
             {
                 ButtonCancel.Visibility = Visibility.Collapsed;
                 Opacity = 0;
-                double width = this.ActualWidth / 2.0;
             }));
 
             // There is no upper bound. The loop ends only when wait_isComplete is set. At 50 ms

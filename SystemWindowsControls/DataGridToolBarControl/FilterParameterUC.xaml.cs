@@ -150,8 +150,7 @@ namespace System.Windows.Controls.DataGridToolBarControl {
             else if (e.Key == Key.Enter) {
                 e.Handled = true;
                 // Ctrl+Enter behaves like the "OK +" button, and plain Enter behaves like "OK".
-                bool a = (Keyboard.Modifiers & ModifierKeys.Control) == ModifierKeys.None ? false : true;
-                RunOK(a);
+                RunOK((Keyboard.Modifiers & ModifierKeys.Control) != ModifierKeys.None);
             }
         }
 
