@@ -127,8 +127,7 @@ namespace System.Data.Objects
 
         private static string TableName(Type entityType)
         {
-            var type = (EdmEntityTypeAttribute)Attribute.GetCustomAttribute(entityType, typeof(EdmEntityTypeAttribute));
-            return type.Name;
+            return ((EdmEntityTypeAttribute)Attribute.GetCustomAttribute(entityType, typeof(EdmEntityTypeAttribute))).Name;
         }
 
         private static PropertyInfo[] ScalarProperties(Type entityType)
